@@ -48,15 +48,16 @@ class Stddev {
             string[] parts = content.Split(new char[] { ' ', '\t', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             double[] nums = new double[parts.Length];
             
+            int count = 0;
             for (int i = 0; i < parts.Length; i++) {
                 if (double.TryParse(parts[i], out double n)) {
-                    nums[i] = n;
+                    nums[count++] = n;
                 } else {
-                    // The entry stays 0.0 and is still counted in len, so it pulls the mean and
-                    // spread toward zero.
-                    Console.WriteLine("Invalid number format: " + parts[i]);// - array will have 0.0 in that position
+                    //the entry is skipped and not counted in len
+                    Console.WriteLine("Invalid number format: " + parts[i]);
                 }
             }
+            Array.Resize(ref nums, count);
             
             double len = nums.Length;
             double sum = Sum(nums);

@@ -35,7 +35,9 @@ public class StddevTests {
     public void MainErrorPaths() {
         Assert.StartsWith("Usage: ./stddev <filename>", Run(null));
         Assert.StartsWith("Error: ", Run("7"));
-        Assert.Contains("Invalid number format: x", Run("1 x 3"));
+        string[] lines = Run("1 x 3").Split('\n');
+        Assert.Equal("Invalid number format: x", lines[0].Trim());
+        Assert.Equal(Math.Sqrt(2.0), double.Parse(lines[1]), 1e-6);
     }
 
     [Fact]
